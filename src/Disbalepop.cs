@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Disbalepop : MonoBehaviour {
+
+	public void DisableElement () {
+		gameObject.SetActive(false);
+	}
+}

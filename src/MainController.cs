@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MainController : MonoBehaviour
+{
+    public GameObject shopButton;
+
+    void Start ()
+    {
+
+    }
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+using Facebook.MiniJSON;
+using System.Collections.Generic;
+using System;
+
+public class NameController : MonoBehaviour
+{
+    private Dictionary<string, object> dict;
+
+	// Use this for initialization
+	void Start ()
+    {
+        TextAsset arq = Resources.Load<TextAsset>("Text/answers");
+        string text = arq.text;
+
+        dict = Json.Deserialize(text) as Dictionary<string, object>;
+
+        
+
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+	
+	}
+
+    public string getName(int levelId, int gameId)
+    {
+        string answer = string.Empty;
+        object levelJson;
+        if (dict.TryGetValue("level" + (levelId+1), out levelJson))
+        {
+            var message = (List<object>)levelJson;
+
+            if (message.Count > 0)
+            {
+                var item = (Dictionary<string, object>)message[gameId];
+                answer = ((string)item["name"]).ToLower();
+
+            }
+        }
+
+        return answer;
+    }
+	
+}

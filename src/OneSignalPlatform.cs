@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Push-notification operations each platform implements. GetTags and IdsAvailable return nothing,
+/// so their results must arrive by other means.
+/// </summary>
+public interface OneSignalPlatform {
+    void SetLogLevel(OneSignal.LOG_LEVEL logLevel, OneSignal.LOG_LEVEL visualLevel);
+    void RegisterForPushNotifications();
+
+    void SendTag(string tagName, string tagValue);
+    void SendTags(IDictionary<string, string> tags);
+    void GetTags();
+    void DeleteTag(string key);
+    void DeleteTags(IList<string> keys);
+
+    void IdsAvailable();
+    void SetSubscription(bool enable);
+
+    void PostNotification(Dictionary<string, object> data);
+
+    void SyncHashedEmail(string email);
+
+    void PromptLocation();
+}

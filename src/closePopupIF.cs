@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class closePopupIF : MonoBehaviour {
+	public Disbalepop popu;
+	public ControllerColliders colliderControl;
+
+	public void close(){
+		// Colliders are re-enabled before the exit animation plays, so input returns at once.
+		colliderControl.GetComponent<ControllerColliders>().enableAllCollider();
+		popu.GetComponent<Animation>().Play("exitIF");
+	}
+}
