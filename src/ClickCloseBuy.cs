@@ -20,5 +20,6 @@ public class ClickCloseBuy : MonoBehaviour {
     void OnMouseDown()
     {
         buymenu.SetActive(false);
+        FindObjectOfType<GameController>().setEnabled(true);
     }
 }

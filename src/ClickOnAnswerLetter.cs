@@ -19,5 +19,6 @@ public class ClickOnAnswerLetter : MonoBehaviour {
 
     void OnMouseDown()
     {
+        gameController.clickAnswerLetter(id);
     }
 }

@@ -22,10 +22,8 @@ public class ClickOnGo : MonoBehaviour {
 
         PlayerPrefs.SetInt(solved, 1);
 
-        // With nothing saved, −1 + 1 loads the scene named level0.
-        int unlockedLevel = PlayerPrefs.GetInt("unlocked-level", -1);
-        unlockedLevel = unlockedLevel + 1;
-        string level = "level" + unlockedLevel;
-        Application.LoadLevel(level);
+        // Opens the grid of the level just unlocked.
+        PlayerPrefs.SetInt("levelId", levelId + 1);
+        Application.LoadLevel("level");
     }
 }

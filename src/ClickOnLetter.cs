@@ -16,5 +16,6 @@ public class ClickOnLetter : MonoBehaviour {
 
     void OnMouseDown()
     {
+        gameController.clickLetter(id);
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Win screen: plays the sound, shows the logo, lays out and pulses the answer letters, marks the
-/// logo solved, and sometimes shows an ad.
+/// logo solved, shows the level-unlocked popup, and sometimes shows an ad.
 /// </summary>
 public class WinController : MonoBehaviour
 {
@@ -39,7 +39,16 @@ public class WinController : MonoBehaviour
         // Marks this logo solved, e.g. level 2, game 5 gives key "logo_2_5".
         string key = "logo_" + levelId + "_" + gameId;
 
+        int solvedBefore = solvedCount();
         PlayerPrefs.SetInt(key, 1);
+
+        // The tenth solved logo unlocks the next level, as SelectLevelController counts.
+        if (solvedBefore < 10 && solvedCount() >= 10 && levelId != lastlevel)
+        {
+            staygo.SetActive(true);
+        }
+
+        PlayerPrefs.SetInt("last_level", 12 * levelId + gameId + 1);
 
         // True for odd gameId (1, 3, 5…), so an ad shows on every second puzzle.
         if ((gameId + 1) % 2 == 0)
@@ -84,6 +93,16 @@ public class WinController : MonoBehaviour
         lettersAnswer[index].transform.localScale = new Vector3(1f, 1f, 1f);
         yield return new WaitForSeconds(0.1f);
         StartCoroutine(shrinkLetter(index));
+    }
+
+    private int solvedCount()
+    {
+        int solved = 0;
+        for (int i = 0; i < 12; i++)
+        {
+            solved += PlayerPrefs.GetInt("logo_" + levelId + "_" + i, 0);
+        }
+        return solved;
     }
 
     private void initName()

@@ -6,6 +6,7 @@ public class selectLogoController : MonoBehaviour {
     public int currentLevel;
 	// Use this for initialization
 	void Start () {
+        currentLevel = PlayerPrefs.GetInt("levelId");
         /*Busca por cada caja en la pantalla y 
         * verifica si ya fue coleccionada esa caja
         * si fue coleccionada solo se muestra la caja como tal
