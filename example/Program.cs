@@ -44,14 +44,6 @@ public static class Program
     {
         int at = arg.LastIndexOf('#');
         if (at < 0 || !int.TryParse(arg.Substring(at + 1), out int n)) return Host.Click(arg);
-        string name = arg.Substring(0, at);
-        var go = UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().Where(g => g.name == name).ElementAtOrDefault(n - 1);
-        var collider = go == null ? null : (Behaviour)go.GetComponent<Collider2D>() ?? go.GetComponent<Collider>();
-        if (collider == null || !collider.enabled) return false;
-        go.SendMessage("OnMouseDown");
-        go.SendMessage("OnMouseUp");
-        go.SendMessage("OnMouseUpAsButton");
-        Host.Frame();
-        return true;
+        return Host.Click(arg.Substring(0, at), n);
     }
 }

@@ -41,12 +41,13 @@ namespace UnityEngine
             do Frame(); while (Engine.Now < end);
         }
 
-        public static bool Click(string name)
+        // Clicks the nth active object of that name (the first by default).
+        public static bool Click(string name, int nth = 1)
         {
             foreach (var go in Engine.objects.ToArray())
             {
-                if (go.name != name || !go.activeInHierarchy) continue;
-                if (!go.components.Any(c => (c is Collider || c is Collider2D) && ((Behaviour)c).enabled)) continue;
+                if (go.name != name || !go.activeInHierarchy || --nth > 0) continue;
+                if (!go.components.Any(c => (c is Collider || c is Collider2D) && ((Behaviour)c).enabled)) return false;
                 go.SendMessage("OnMouseDown");
                 go.SendMessage("OnMouseUp");
                 go.SendMessage("OnMouseUpAsButton");
