@@ -174,8 +174,7 @@ namespace UnityEngine
 
         internal static void WakeAll()
         {
-            foreach (var go in objects.ToArray()) foreach (var c in go.components.ToArray())
-                if (c is MonoBehaviour mb && !mb.awoken && !mb.destroyed && go.activeInHierarchy) { mb.awoken = true; Call(mb, "Awake"); }
+            foreach (var go in objects.ToArray()) Wake(go);
         }
 
         internal static void Deactivated()
