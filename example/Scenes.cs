@@ -101,9 +101,9 @@ public static class Scenes
             var toLevel = Put<ClickOnButtonToLevel>(button, "soundClick eventSystem", click, eventSystem);
             button.AddComponent<Button>().onClick.AddListener(() => toLevel.click(level));
             Obj("Frame", button);
-            var title = Text(Obj("Title", button), "Level " + (i + 1));
+            var number = Text(Obj("Number", Text(Obj("Title", button), "Level").gameObject), "" + (i + 1));
             UIText("Count", button, "");
-            Put<manageCoinsLevelCollider>(Tap("Lock" + (i + 1), button), "coinsShop confirmPopUp levelNumber popUpController", shop, confirm, title, popupController);
+            Put<manageCoinsLevelCollider>(Tap("Lock" + (i + 1), button), "coinsShop confirmPopUp levelNumber popUpController", shop, confirm, number, popupController);
             Obj("Chain", button);
             Text(Obj("Price", button), "50 coins");
         }

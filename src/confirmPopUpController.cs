@@ -7,12 +7,11 @@ public class confirmPopUpController : MonoBehaviour {
 	
 	void Start () {
 		confirmPopUpMessage.GetComponent<Renderer>().sortingOrder = 11;
-		// levelNumberToUnlock is zero-based: index 4 is shown as level 5.
-		confirmPopUpMessage.text = "Do you want to unlock\n\r level "+(levelNumberToUnlock+1)+" for 50 coins?";
 	}
 		
 	// Update is called once per frame
 	void Update () {
-	
+		// levelNumberToUnlock is zero-based: index 4 is shown as level 5.
+		confirmPopUpMessage.text = "Do you want to unlock\n\r level "+(levelNumberToUnlock+1)+" for 50 coins?";
 	}
 }

@@ -23,6 +23,8 @@ public class manageCoinsLevelCollider : MonoBehaviour {
 		if(currentGamePoints < coinsToBuyLevel) {
 			coinsShop.SetActive(true);
 		} else {
+			// levelNumber shows the lock's level from 1; the popup takes its zero-based index.
+			popUpController.levelNumberToUnlock = int.Parse(levelNumber.text) - 1;
 			confirmPopUp.SetActive(true);
 		}
 	}

@@ -170,7 +170,11 @@ public class JobTests : GameTest
         Assert.False(Host.Press("Level1"));
         Click("No");
         Assert.False(Shown("ConfirmPopUp"));
-        Press("Level2");
+        Press("Level3");
+        Assert.Contains("level 3 for 50 coins", TextOf("ConfirmPopUpController"));
+        Click("No");
+        Click("Lock2");
+        Assert.Contains("level 2 for 50 coins", TextOf("ConfirmPopUpController"));
         Click("Yes");
         Assert.Equal(40, Coins);
         Assert.False(Shown("Lock2"));
