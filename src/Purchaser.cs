@@ -258,7 +258,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 				setGamePoints(1000);
 				GetComponent<StartUp>().Purchase("In-App 1.99", "IA-199", "buy in Apps", "1.99", "USD");
                 OneSignal.SendTag("inapp_purchase2", "1.99");
-                GetComponent<FlurryControlTotal>().purcharserFlurry("InApps 0 19", "1.99");
+                GetComponent<FlurryControlTotal>().purcharserFlurry("InApps 1 99", "1.99");
                 PlayerPrefs.SetString("c_inapp", PlayerPrefs.GetString("c_inapp", string.Empty)+ ", " + "1.99");
                 StartCoroutine(GetComponent<SendToServer>().sendInfo(GetComponent<GeoData>().Data.query, email, name, age, link, gender, locale, PlayerPrefs.GetString("c_inapp", string.Empty), playerID, buyinapp));
                 BuyPackageDelay("InApp 1 99");
