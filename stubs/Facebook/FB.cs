@@ -23,7 +23,9 @@ namespace Facebook.Unity
 
         public static string AppId => "YOUR_FACEBOOK_APP_ID";
         public static bool IsInitialized { get; internal set; }
-        public static bool IsLoggedIn { get; internal set; }
+        static bool loggedIn;
+        // Signed out once the host clears the profile, as a cancelled login is.
+        public static bool IsLoggedIn { get => loggedIn && FacebookUser.Profile != null; internal set => loggedIn = value; }
 
         internal static FacebookResult Answer(string raw, string error = null, bool cancelled = false)
         {
