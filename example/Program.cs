@@ -7,7 +7,7 @@ using UnityEngine;
 // The start: builds "main", then runs the typed commands from standard input, one a line.
 public static class Program
 {
-    const string Help = "commands: look | click NAME[#N] | press NAME | gui LABEL | wait SECONDS | load SCENE | fbuser JSON | friends ID,ID,... | quit";
+    const string Help = "commands: look | click NAME[#N] | press NAME | gui LABEL | type TEXT | wait SECONDS | load SCENE | fbuser JSON | friends ID,ID,... | quit";
 
     public static void Main()
     {
@@ -29,6 +29,7 @@ public static class Program
                 case "click": if (!Click(arg)) Console.WriteLine("nothing to click: " + arg); break;
                 case "press": if (!Host.Press(arg)) Console.WriteLine("nothing pressed: " + arg); break;
                 case "gui": Host.PressGui(arg); Host.Frame(); break;
+                case "type": Host.TypeGui(arg); Host.Frame(); break;
                 case "wait" when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds): Host.Wait(seconds); break;
                 case "load": Host.Load(arg); break;
                 case "fbuser": FacebookUser.Profile = arg == "" ? null : arg; break;

@@ -1,4 +1,4 @@
-// Not Unity engine API: the host's handle on the engine stand-in (scenes, frames, clicks, presses, looking, reset).
+// Not Unity engine API: the host's handle on the engine stand-in (scenes, frames, clicks, presses, typing, looking, reset).
 using System;
 using System.Linq;
 using System.Text;
@@ -9,7 +9,7 @@ namespace UnityEngine
     public static class Host
     {
         public const float FrameTime = 0.05f;
-        static string pressGui;
+        static string pressGui, typeGui;
 
         public static string CurrentScene { get; private set; }
 
@@ -28,9 +28,10 @@ namespace UnityEngine
             foreach (var mb in Engine.Behaviours()) if (Runs(mb)) Engine.Call(mb, "Update");
             GUILayout.drawn.Clear();
             GUILayout.pressed = pressGui;
-            pressGui = null;
+            GUILayout.typed = typeGui;
+            pressGui = typeGui = null;
             foreach (var mb in Engine.Behaviours()) if (Runs(mb)) Engine.Call(mb, "OnGUI");
-            GUILayout.pressed = null;
+            GUILayout.pressed = GUILayout.typed = null;
             Engine.Advance();
             if (Engine.pendingLoad != null) { ApplyLoad(); StartPass(); }
         }
@@ -73,6 +74,9 @@ namespace UnityEngine
 
         public static void PressGui(string label) { pressGui = label; }
 
+        // Types text into the first GUI text field drawn in the next frame.
+        public static void TypeGui(string text) { typeGui = text; }
+
         public static string Look()
         {
             var sb = new StringBuilder();
@@ -105,7 +109,7 @@ namespace UnityEngine
             Engine.pendingLoad = null;
             Engine.building = false;
             CurrentScene = null;
-            pressGui = GUILayout.pressed = null;
+            pressGui = typeGui = GUILayout.pressed = GUILayout.typed = null;
             GUILayout.drawn.Clear();
             PlayerPrefs.DeleteAll();
             AudioListener.volume = 1;

@@ -119,7 +119,7 @@ namespace UnityEngine
 
     public static class GUILayout
     {
-        internal static string pressed;
+        internal static string pressed, typed;
         internal static List<string> drawn = new List<string>();
 
         public static bool Button(string text)
@@ -131,7 +131,13 @@ namespace UnityEngine
         }
         public static void Label(string text) { drawn.Add("[label] " + text); }
         public static void Space(float pixels) { }
-        public static string TextField(string text) { return text; }
+        public static string TextField(string text)
+        {
+            if (typed == null) return text;
+            text = typed;
+            typed = null;
+            return text;
+        }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
