@@ -257,7 +257,7 @@ public static class Scenes
         Anim(final, "entry", null, "exit", "DisableThisPopUp");
         friends.newCoins = UIText("NewCoins", final, "");
         Tap("ClosePopupFinal", final).AddComponent<ColsePopupIFResp>().popu = final;
-        var gain = Obj("CoinsGainPopUp");
+        var gain = Obj("CoinsGainPopUp", null, false);
         Anim(gain, "entry", null);
         UIText("CoinsGainMessageText", gain, "");
         return store.GetComponent<Purchaser>();

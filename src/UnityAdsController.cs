@@ -53,8 +53,10 @@ public class UnityAdsController : MonoBehaviour
             bar.GetComponent<BarController>().updateScore();
         }
 
-        GameObject.Find("CoinsGainPopUp").SetActive(true);
-        GameObject.Find("CoinsGainPopUp").GetComponent<Animation>().Play("entry");
+        // The popup is inactive until shown, and GameObject.Find skips inactive objects.
+        GameObject coinsGainPopUp = System.Array.Find(Resources.FindObjectsOfTypeAll<GameObject>(), popUp => popUp.name == "CoinsGainPopUp");
+        coinsGainPopUp.SetActive(true);
+        coinsGainPopUp.GetComponent<Animation>().Play("entry");
         GameObject.Find("CoinsGainMessageText").GetComponent<Text>().text = "+ " + 80 + " Coins";
     }
 }

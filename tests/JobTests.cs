@@ -136,6 +136,7 @@ public class JobTests : GameTest
         LoadMain();
         PlayerPrefs.SetString("LastTime", DateTime.Now.AddHours(-1).ToString());
         Click("Shop");
+        Assert.False(Shown("CoinsGainPopUp"));
         Click("CoinsItem(Clone)#8");
         Assert.Equal(480, Coins);
         Assert.Equal("+ 80 Coins", TextOf("CoinsGainMessageText"));

@@ -63,6 +63,9 @@ namespace UnityEngine
             }
             return null;
         }
+
+        // The scene's GameObjects of the type, inactive ones too.
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Engine.objects.OfType<T>().ToArray(); }
     }
 
     public static class Screen
