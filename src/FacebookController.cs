@@ -129,12 +129,13 @@ public class FacebookController : MonoBehaviour
 
 			int send=0;
 
-			if(jsonData.to !=null){
-				send =contarCaracteres(jsonData.to,',');
+			if(!string.IsNullOrEmpty(jsonData.to)){
+				// Recipients are commas plus one: "1,2,3" has two commas, so 3.
+				send =contarCaracteres(jsonData.to,',')+1;
 			}
 
-			// Recipients are commas plus one: "1,2,3" has two commas, so 3.
-			inviteControl.OnInvitePressed(send+1);
+			// No recipients gives 0, which rewards nothing.
+			inviteControl.OnInvitePressed(send);
 		}
 		  
 	}
