@@ -230,7 +230,7 @@ public class WinController : MonoBehaviour
         for (int j = 0; j < listSpaces.Count; j++)
         {
 
-            int posForLoop = j == 0 ? 0 : listSpaces[j - 1];
+            int posForLoop = j == 0 ? 0 : listSpaces[j - 1] + 1;
 
             if ((listSpaces[j] - posForLoop) > maxLenghtLine)
             {
