@@ -22,9 +22,9 @@ public class coinsShopController : MonoBehaviour
         for (int i = 0; i < coinsItemNumber; i++)
         {
             
-            float x = (float)coinsItemReference.transform.position.x;
-            float y = (float)coinsItemReference.transform.position.y - (float)i * (float)coinsItemOffset;
-            GameObject coinsItemClone = Instantiate(coinsItemReference, new Vector3(x, y,0), Quaternion.identity) as GameObject;
+            float x = coinsItemReference.transform.position.x;
+            float y = coinsItemReference.transform.position.y - i * coinsItemOffset;
+            GameObject coinsItemClone = Instantiate(coinsItemReference, new Vector3(x, y,0), Quaternion.identity);
            
             coinsItemClone.transform.parent = coinsItemReference.transform.parent;
             coinsItemClone.transform.localScale = new Vector3(1.0f,1.0f,1.0f);

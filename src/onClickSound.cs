@@ -31,7 +31,7 @@ public class onClickSound : MonoBehaviour {
     {
         soundActive = 1 - soundActive;
         PlayerPrefs.SetInt("soundState", soundActive);
-        AudioListener.volume = (float)soundActive;
+        AudioListener.volume = soundActive;
         soundClick.Play();
         if (soundActive == 1)
         {
