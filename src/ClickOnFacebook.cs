@@ -18,7 +18,7 @@ public class ClickOnFacebook : MonoBehaviour {
 
     void OnMouseUp()
     {
-        if (gameController.isEnabled() && gameController.isEnabled())
+        if (gameController.isEnabled())
         {
             if (!FB.IsInitialized)
             {
@@ -69,10 +69,10 @@ public class ClickOnFacebook : MonoBehaviour {
 
         // Share id is levelId × 12 + gameId + 1, 12 icons per level. Level 2, icon 3 gives 28.
         FB.ShareLink(
-            new System.Uri(Utils.serverURL + "/mobile/?id=" + ((levelId)*12+gameId+1)),
+            new System.Uri(Utils.serverURL + "/mobile/?id=" + (levelId*12+gameId+1)),
             "Can you help me guess this icon?", 
             "" + length + "-letter word from " + playerLetters, 
-            new System.Uri(Utils.serverURL + "/mobile/logos/"+((levelId)*12+gameId+1)+".png"),
+            new System.Uri(Utils.serverURL + "/mobile/logos/"+(levelId*12+gameId+1)+".png"),
             shareCallback);
     }
 

@@ -19,8 +19,6 @@ public class ClickOnLogo : MonoBehaviour {
     {
         soundClick.Play();
 
-        int levelId = PlayerPrefs.GetInt("levelId");
-
         // gameId is saved before the load, so the game scene knows which icon to show.
         PlayerPrefs.SetInt("gameId", gameId);
         Application.LoadLevel("game");

@@ -6,7 +6,7 @@ public class closePopupIF : MonoBehaviour {
 
 	public void close(){
 		// Colliders are re-enabled before the exit animation plays, so input returns at once.
-		colliderControl.GetComponent<ControllerColliders>().enableAllCollider();
+		colliderControl.enableAllCollider();
 		popu.GetComponent<Animation>().Play("exitIF");
 	}
 }

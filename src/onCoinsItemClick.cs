@@ -84,9 +84,7 @@ public class onCoinsItemClick : MonoBehaviour
     void watchVideo()
     {
         this.GetComponent<BoxCollider2D>().enabled = false;
-		System.DateTime LastTime = System.DateTime.Now;
-		string LastTimeToDevice = LastTime.ToString();
-		PlayerPrefs.SetString("LastTime", LastTimeToDevice);
+		PlayerPrefs.SetString("LastTime", System.DateTime.Now.ToString());
 
         int freeCoinsStep = PlayerPrefs.GetInt("freeCoinsStep", 0);
 		freeCoinsStep++;

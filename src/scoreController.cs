@@ -14,9 +14,7 @@ public class scoreController : MonoBehaviour {
             PlayerPrefs.SetInt ("soundState", 1);
             PlayerPrefs.SetInt ("freeCoinsStep", 0);
 
-			DateTime epochStart = DateTime.Now;
-			string date = epochStart.ToString();
-            PlayerPrefs.SetString ("LastTime", date);
+            PlayerPrefs.SetString ("LastTime", DateTime.Now.ToString());
         }
     }
 

@@ -12,7 +12,6 @@ public class selectLogoController : MonoBehaviour {
         * si fue coleccionada solo se muestra la caja como tal
         * sino se muestra la caja con signo de interrogacion
         */
-        int cantidad = logos.Length;
         for (int i = 0; i < logos.Length; i++) {
             //Clave para obtener el logo almacenado 
             string key = "logo_"+currentLevel+"_"+i;

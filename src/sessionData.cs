@@ -34,6 +34,6 @@ public class sessionData : MonoBehaviour {
 
     private void setNumSesiones()
     {
-        PlayerPrefs.SetInt("sesNum", (getNumSesiones() + 1));
+        PlayerPrefs.SetInt("sesNum", getNumSesiones() + 1);
     }
 }
