@@ -14,15 +14,15 @@ public class Buymenu : MonoBehaviour {
         // none are made.
         for (int i = 0; i < itemsNb-1; i++)
         {
-            float newWidth = item.transform.position.x;
+            float newX = item.transform.position.x;
             // Copies step down by 2.79: the first at y − 2.79, the second at y − 5.58.
-            float newHeight = item.transform.position.y - (i+1) * 2.79f;
+            float newY = item.transform.position.y - (i+1) * 2.79f;
 
-            var x = Instantiate(item, new Vector3(newWidth, newHeight, 0), Quaternion.identity);
+            var clone = Instantiate(item, new Vector3(newX, newY, 0), Quaternion.identity);
 
-            x.transform.parent = item.transform.parent;
+            clone.transform.parent = item.transform.parent;
             // Reparenting keeps world scale, so the local scale is reset to 1.
-            x.transform.localScale = new Vector3(1f, 1f, 1f);
+            clone.transform.localScale = new Vector3(1f, 1f, 1f);
         }
 	}
 	

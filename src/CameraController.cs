@@ -14,8 +14,8 @@ public class CameraController : MonoBehaviour {
         // width 10 gives size 8.89.
         if (Screen.width < wantedRatio * width)
         {
-            float a = Screen.width / width;
-            Camera.main.orthographicSize = Screen.height / (2.0f * a );
+            float pixelsPerUnit = Screen.width / width;
+            Camera.main.orthographicSize = Screen.height / (2.0f * pixelsPerUnit );
         }
 	}
 	

@@ -97,17 +97,17 @@ public class FacebookController : MonoBehaviour
 	{
 		string title = "2 pics 1 word";
 
-		List<object> to = new List<object>();
+		List<object> filters = new List<object>();
 
 		// Only friends who do not use the app are offered.
-		to.Add ("app_non_users");
+		filters.Add ("app_non_users");
 
 		
 
 		FB.AppRequest(
 		message: title,
 		to: null,
-		filters: to,
+		filters: filters,
 		excludeIds: null,
 		maxRecipients: 100,
 		data: "Invite Friends",

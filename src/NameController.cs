@@ -11,8 +11,8 @@ public class NameController : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-        TextAsset arq = Resources.Load<TextAsset>("Text/answers");
-        string text = arq.text;
+        TextAsset answersAsset = Resources.Load<TextAsset>("Text/answers");
+        string text = answersAsset.text;
 
         dict = Json.Deserialize(text) as Dictionary<string, object>;
 
@@ -32,11 +32,11 @@ public class NameController : MonoBehaviour
         object levelJson;
         if (dict.TryGetValue("level" + (levelId+1), out levelJson))
         {
-            var message = (List<object>)levelJson;
+            var logos = (List<object>)levelJson;
 
-            if (message.Count > 0)
+            if (logos.Count > 0)
             {
-                var item = (Dictionary<string, object>)message[gameId];
+                var item = (Dictionary<string, object>)logos[gameId];
                 answer = ((string)item["name"]).ToLower();
 
             }

@@ -129,7 +129,7 @@ public class WinController : MonoBehaviour
 
                 // Maps 'a' to child 0 and 'z' to 25, so the name must be lowercase letters or
                 // spaces.
-                index = ch - 97;
+                index = ch - 'a';
 
                 if (gameName[i] == ' ')
                 {
@@ -152,13 +152,13 @@ public class WinController : MonoBehaviour
         Vector3 pos = lettersAnswer[0].transform.position;
 
         // A row holds 9 slots; rows longer than 8 make the whole answer shrink below.
-        int numLines = 9;
+        int rowLength = 9;
 
-        int numMaxLines = 8;
+        int maxRowLength = 8;
 
-        int cont = 0;
+        int breaks = 0;
 
-        int maxLines = 1;
+        int maxBreaks = 1;
 
         List<int> listSpaces = new List<int>();
 
@@ -166,15 +166,15 @@ public class WinController : MonoBehaviour
         // position 9 or later. "big red apples" breaks at 7.
         for (int i = 0; i < gameName.Length; i++)
         {
-            if (gameName[i] == ' ' && i <= numLines && cont < maxLines)
+            if (gameName[i] == ' ' && i <= rowLength && breaks < maxBreaks)
             {
                 for (int j = i + 1; j < gameName.Length; j++)
                 {
                     if (gameName[j] == ' ' || j == gameName.Length - 1)
                     {
-                        if (j >= numLines)
+                        if (j >= rowLength)
                         {
-                            cont++;
+                            breaks++;
                             listSpaces.Add(i);
                         }
                         break;
@@ -198,22 +198,22 @@ public class WinController : MonoBehaviour
                 index = listSpaces[j - 1] + 1;
             }
 
-            int index2 = 0;
+            int column = 0;
 
             // Centres the row: a 5-letter row is shifted (9 − 5) × width / 2 = 2 slot widths.
-            int cont2 = numLines - (listSpaces[j] - index);
+            int freeSlots = rowLength - (listSpaces[j] - index);
 
-            float space = cont2 * width / 2f;
+            float space = freeSlots * width / 2f;
 
             for (int i = index; i < listSpaces[j]; i++)
             {
-                float newWidth = pos.x + index2 * width + space;
+                float newX = pos.x + column * width + space;
                 // Each later row sits one slot width lower.
-                float newHeight = pos.y - (j * width);
+                float newY = pos.y - (j * width);
 
-                index2++;
+                column++;
 
-                lettersAnswer[i].transform.position = new Vector3(newWidth, newHeight, 0);
+                lettersAnswer[i].transform.position = new Vector3(newX, newY, 0);
 
             }
 
@@ -225,25 +225,25 @@ public class WinController : MonoBehaviour
             answersObject.transform.position = new Vector3(answersObject.transform.position.x, answersObject.transform.position.y - 0.25f, answersObject.transform.position.z);
         }
 
-        int maxLenghtLine = 0;
+        int longestRow = 0;
 
         for (int j = 0; j < listSpaces.Count; j++)
         {
 
             int posForLoop = j == 0 ? 0 : listSpaces[j - 1] + 1;
 
-            if ((listSpaces[j] - posForLoop) > maxLenghtLine)
+            if ((listSpaces[j] - posForLoop) > longestRow)
             {
-                maxLenghtLine = listSpaces[j] - posForLoop;
+                longestRow = listSpaces[j] - posForLoop;
             }
 
         }
 
         // Scales the answer by 1 − 1/8, i.e. to 87.5%.
-        if (maxLenghtLine > numMaxLines)
+        if (longestRow > maxRowLength)
         {
-            print(string.Empty + (1f / numMaxLines));
-            answersObject.transform.localScale = answersObject.transform.localScale * (1f - (1f / numMaxLines));
+            print(string.Empty + (1f / maxRowLength));
+            answersObject.transform.localScale = answersObject.transform.localScale * (1f - (1f / maxRowLength));
         
         }
 

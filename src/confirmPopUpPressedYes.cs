@@ -27,10 +27,10 @@ public class confirmPopUpPressedYes : MonoBehaviour {
 	void OnMouseUp (){
 		button.transform.localScale += new Vector3(0.15f,0.15f,0);
 
-		int pseudoCoins  = PlayerPrefs.GetInt("gamePoints");
+		int coins  = PlayerPrefs.GetInt("gamePoints");
 		// An exact balance is enough: 50 coins buys a 50-coin level, leaving 0.
-		if(pseudoCoins >= coinsToBuyLevel){
-			PlayerPrefs.SetInt("gamePoints",pseudoCoins-coinsToBuyLevel);
+		if(coins >= coinsToBuyLevel){
+			PlayerPrefs.SetInt("gamePoints",coins-coinsToBuyLevel);
 			int lvlNum = popupController.levelNumberToUnlock;
 			// The key names the level and the stored value is its index.
 			PlayerPrefs.SetInt("unlocked-level-"+lvlNum,lvlNum);

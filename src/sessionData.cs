@@ -14,11 +14,11 @@ public class sessionData : MonoBehaviour {
         // even if Facebook is not initialised after 2 s.
         if (PlayerPrefs.GetInt("last_level", 0) >= 25 && PlayerPrefs.GetString("paso25", "NO") == "NO"){
             PlayerPrefs.SetString("paso25", "SI");
-            StartCoroutine(BuyPackage());
+            StartCoroutine(LogLastLevelMilestone());
         }
     }
 
-    IEnumerator BuyPackage()
+    IEnumerator LogLastLevelMilestone()
     {
         yield return new WaitForSeconds(2f);
         if (FB.IsInitialized)
