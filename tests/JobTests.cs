@@ -8,11 +8,11 @@ using UnityEngine.Purchasing;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// One test a job of GAPS.md, numbered as there.
+// One test a job: what a player does, from the start.
 public class JobTests : GameTest
 {
     [Fact]
-    public void Job01_FirstLaunchGives400CoinsSoundOnAndCountsSessions()
+    public void FirstLaunchGives400CoinsSoundOnAndCountsSessions()
     {
         AudioListener.volume = 0;
         Host.Load("main");
@@ -30,7 +30,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job02_MainMenuFitsTheCameraAndOpensLevelsAndSettings()
+    public void MainMenuFitsTheCameraAndOpensLevelsAndSettings()
     {
         LoadMain();
         Assert.Equal(1280f / 144f, Camera.main.orthographicSize, 3);
@@ -44,7 +44,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job03_DailyGiftBlocksTheMenuGives400CoinsAndCountsDown()
+    public void DailyGiftBlocksTheMenuGives400CoinsAndCountsDown()
     {
         Host.Load("main");
         Assert.Equal("DAILY GIFT", TextOf("GiftTopText"));
@@ -68,7 +68,7 @@ public class JobTests : GameTest
     [InlineData("Select Level", "Score", "exit", "Back", "main")]
     [InlineData("game", "Coins", "exit", "Back", "level")]
     [InlineData("settings", "Coins", "exit", "Back", "main")]
-    public void Job04_CoinsShopLaysOutItsItemsAndBlocksTheSceneUntilClosed(string scene, string opener, string closer, string button, string next)
+    public void CoinsShopLaysOutItsItemsAndBlocksTheSceneUntilClosed(string scene, string opener, string closer, string button, string next)
     {
         PlayerPrefs.SetString(GiftTime, DateTime.Now.ToString());
         Host.Load(scene);
@@ -87,7 +87,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job05_PackBoughtInTheGameShopIsUnpaidAndAPaidOneAddsCoinsAndStopsAds()
+    public void PackBoughtInTheGameShopIsUnpaidAndAPaidOneAddsCoinsAndStopsAds()
     {
         PlayerPrefs.SetInt("gamePoints", 400);
         Open("game", 0, 1);
@@ -108,7 +108,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job06_InvitingThreeFriendsGives180CoinsAndSendsTheOfflineData()
+    public void InvitingThreeFriendsGives180CoinsAndSendsTheOfflineData()
     {
         LoadMain();
         FacebookUser.Friends = new[] { "f1", "f2", "f3" }.ToList();
@@ -131,7 +131,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job07_VideoGives80CoinsThenWaitsOutTheCooldown()
+    public void VideoGives80CoinsThenWaitsOutTheCooldown()
     {
         LoadMain();
         PlayerPrefs.SetString("LastTime", DateTime.Now.AddHours(-1).ToString());
@@ -148,7 +148,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job08_LevelListShowsCountsLocksAndCoins()
+    public void LevelListShowsCountsLocksAndCoins()
     {
         foreach (var key in new[] { "logo_0_0", "logo_0_1", "logo_0_2", "logo_1_0" }) PlayerPrefs.SetInt(key, 1);
         PlayerPrefs.SetInt("unlocked-level-2", 2);
@@ -162,7 +162,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job09_LockedLevelCosts50CoinsOrOpensTheShopWhenShort()
+    public void LockedLevelCosts50CoinsOrOpensTheShopWhenShort()
     {
         PlayerPrefs.SetInt("gamePoints", 90);
         Host.Load("Select Level");
@@ -194,7 +194,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job10_LogoGridShowsTheChosenLevelsSolvedLogosAndBackButtonsLeadHome()
+    public void LogoGridShowsTheChosenLevelsSolvedLogosAndBackButtonsLeadHome()
     {
         PlayerPrefs.SetInt("logo_1_2", 1);
         PlayerPrefs.SetInt("logo_0_5", 1);
@@ -215,7 +215,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job11_TappingTheRightLettersSolvesTheLogo()
+    public void TappingTheRightLettersSolvesTheLogo()
     {
         PlayerPrefs.SetInt("gamePoints", 400);
         Open("game", 1, 2);
@@ -232,7 +232,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job12_HelpsRevealRemoveAndSkipForTheirPrice()
+    public void HelpsRevealRemoveAndSkipForTheirPrice()
     {
         PlayerPrefs.SetInt("gamePoints", 400);
         Open("game", 0, 1);
@@ -249,7 +249,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job13_AskingFriendsSharesThisLogoOnceSignedIn()
+    public void AskingFriendsSharesThisLogoOnceSignedIn()
     {
         Open("game", 1, 2);
         Click("AskFriends");
@@ -261,7 +261,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job14_WinScreenShowsTheAnswerMarksTheLogoShowsAnAdAndTheUnlockedPopup()
+    public void WinScreenShowsTheAnswerMarksTheLogoShowsAnAdAndTheUnlockedPopup()
     {
         for (int game = 0; game < 9; game++) PlayerPrefs.SetInt("logo_0_" + game, 1);
         Open("win", 0, 9);
@@ -287,7 +287,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job15_SettingsTurnSoundOffShareRateOpenTheSiteAndResetProgress()
+    public void SettingsTurnSoundOffShareRateOpenTheSiteAndResetProgress()
     {
         PlayerPrefs.SetInt("logo_0_3", 1);
         PlayerPrefs.SetInt("unlocked-level-1", 1);
@@ -313,7 +313,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job16_StartUpInitialisesTheServicesAndLogsTheMilestoneAfterLogo25()
+    public void StartUpInitialisesTheServicesAndLogsTheMilestoneAfterLogo25()
     {
         Open("win", 2, 0);
         Assert.Equal(25, PlayerPrefs.GetInt("last_level"));
@@ -327,7 +327,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job17_FacebookExampleMenusRefreshLogLinkAndPayUnpaid()
+    public void FacebookExampleMenusRefreshLogLinkAndPayUnpaid()
     {
         Host.Load("facebook menus");
         Gui("Refresh Access Token");
@@ -341,7 +341,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job18_HelpersMoveThePromoPanelCloseTheShortOfCoinsNoteAndOrderTheLabels()
+    public void HelpersMoveThePromoPanelCloseTheShortOfCoinsNoteAndOrderTheLabels()
     {
         LoadMain();
         Press("MoreGames");
